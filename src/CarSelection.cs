@@ -516,7 +516,6 @@ public class CarSelection : MonoBehaviour {
 		carNum = 1;
 
 		print("moveCar1 "+carNum);
-		// Unlike MoveCar1/2/4 and the default setup, MoveCar3 does not reset flares.timer.
 		flares.timer = 10; 
 
 		if(PlayerPrefs.GetString("SoundOn")=="True")
@@ -602,6 +601,8 @@ public class CarSelection : MonoBehaviour {
 			buyBtn.SetActive(true);
 		}
 
+		flares.timer = 10; 
+
 		if(PlayerPrefs.GetString("SoundOn")=="True")
 		{
 			greenJeep.transform.parent.audio.enabled=true;
@@ -642,6 +643,7 @@ public class CarSelection : MonoBehaviour {
 			buyBtn.SetActive(true);
 		}
 
+		flares.timer = 10; 
 		
 		if(PlayerPrefs.GetString("SoundOn")=="True")
 		{

@@ -274,6 +274,13 @@ public class GameTests {
 		Host.Command("frame 30");
 		Assert.Equal(0.89f, right.brightness);
 		Assert.Equal(0.89f, left.brightness);
+
+		for (int car = 3; car <= 4; car++) {
+			Host.Command("frame 60");
+			Host.Command("MoveCar" + car);
+			GameObject jeep = car == 3 ? menu.greenJeep : menu.greyJeep;
+			Assert.Equal(0.5f, jeep.GetComponent<flares>().flarer.GetComponent<LensFlare>().brightness);
+		}
 	}
 
 	[Fact]
