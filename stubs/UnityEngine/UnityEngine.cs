@@ -145,7 +145,6 @@ namespace UnityEngine {
 
 	public class AsyncOperation {
 		public float progress;
-		public bool isDone;
 		internal int level, frames;
 	}
 
@@ -176,7 +175,6 @@ namespace UnityEngine {
 				return false;
 			}
 			loading.progress = 1;
-			loading.isDone = true;
 			loadedLevel = loading.level;
 			loading = null;
 			GameObject.all.Clear();
