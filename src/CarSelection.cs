@@ -187,7 +187,7 @@ public class CarSelection : MonoBehaviour {
 		// at 0.9 until activation).
 		if(async!=null){
 			progressbar.fillAmount = async.progress;
-			progress.text = (Mathf.RoundToInt(async.progress * 100)+"%").ToString();
+			progress.text = Mathf.RoundToInt(async.progress * 100)+"%";
 		}
 	}
 
@@ -196,7 +196,7 @@ public class CarSelection : MonoBehaviour {
 	/// label (car 1) would make int.Parse throw, but the buy button is hidden for car 1.
 	/// </summary>
 	public void buy(){
-		price = carPrice.text.ToString();
+		price = carPrice.text;
 		price = price.Replace("$", string.Empty);
 		price = price.Replace(",", string.Empty);
 		price = price.Trim();
