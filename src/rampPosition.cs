@@ -4,7 +4,7 @@ using Holoville.HOTween;
 
 public class rampPosition : MonoBehaviour {
 	GameObject player;
-    float pos,rightPos;
+    float leftPos,rightPos;
     bool movePlayer;
     GameObject target_obj;
 	
@@ -12,7 +12,7 @@ public class rampPosition : MonoBehaviour {
     	player = GameObject.FindWithTag ("Player");
         // These are 0.15 units either side of the ramp's x. For example, a ramp at x = 2 gives
         // 1.85 and 2.15.
-        pos = transform.position.x-0.15f;
+        leftPos = transform.position.x-0.15f;
         rightPos = transform.position.x + 0.15f;
         movePlayer = false;
 

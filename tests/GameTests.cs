@@ -303,7 +303,7 @@ public class GameTests {
 		rampPosition script = ramp.GetComponent<rampPosition>();
 		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
 		Assert.Same(GameObject.FindWithTag("Player"), typeof(rampPosition).GetField("player", own).GetValue(script));
-		Assert.Equal(ramp.transform.position.x - 0.15f, (float)typeof(rampPosition).GetField("pos", own).GetValue(script));
+		Assert.Equal(ramp.transform.position.x - 0.15f, (float)typeof(rampPosition).GetField("leftPos", own).GetValue(script));
 		Assert.Equal(ramp.transform.position.x + 0.15f, (float)typeof(rampPosition).GetField("rightPos", own).GetValue(script));
 	}
 }
