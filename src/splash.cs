@@ -5,7 +5,4 @@ using Hayate;
 /// Has no fields, methods or Unity callbacks, so attaching it does nothing at runtime.
 /// </summary>
 public class splash : MonoBehaviour {
-	
-	public splash () { }
-
 }
